@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Respawn : MonoBehaviour
+{
+    private Transform respawn_Point;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        respawn_Point = this.gameObject.transform;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void Respawn_Char()
+    {
+        this.gameObject.transform.position = respawn_Point.position;
+        this.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0f,0f);
+    }
+
+    public void Change_Respawn_Point(Transform position)
+    {
+        respawn_Point = position;
+    }
+}
