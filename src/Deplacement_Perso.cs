@@ -68,7 +68,7 @@ public class Deplacement_Perso : MonoBehaviour
             }
 
             //Ajoute de l'accélération dans la direction contraire à l'accélération actuelle, pour la faire tomber à 0 plus vite
-            else if(!isMoving) acc_Dep_Hori += dir * mult_Acc_Dep_Hori * Time.deltaTime * decrease_Mult_Acc_Dep_Hori;
+            else if(!isMoving) acc_Dep_Hori -= dir * mult_Acc_Dep_Hori * Time.deltaTime * decrease_Mult_Acc_Dep_Hori;
 
             //Booléan à droite et on appuie à droite, pas d'accélération horizontale
             if (acc_Dep_Hori > 0.01f && wall_Right) acc_Dep_Hori = 0;

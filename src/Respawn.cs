@@ -7,7 +7,8 @@ public class Respawn : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        respawn_Point = this.gameObject.transform;
+        respawn_Point = new GameObject("Respawn_Point").transform;
+        respawn_Point.position = this.gameObject.transform.position;
     }
 
     // Update is called once per frame
