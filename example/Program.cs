@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
@@ -13,6 +14,10 @@ while ((line = Console.ReadLine()) != null)
     {
         if (words[0] == "run") level.Run(int.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]));
         else level.Trigger(words[0], words[1], words[2]);
+    }
+    catch (TargetInvocationException e)
+    {
+        Console.WriteLine("error in a script: " + e.InnerException.Message);
     }
     catch (Exception)
     {
