@@ -14,7 +14,7 @@ public class LevelTests
     {
         level.Run(30, 1f, 0f);
         Assert.Equal(Perso.max_Acc_Dep_Hori, Perso.acc_Dep_Hori);
-        Assert.Equal(380f / 60f, Velocity.x, 3);
+        Assert.Equal(Perso.max_Acc_Dep_Hori / 60f, Velocity.x, 3);
         Assert.True(level.player.transform.position.x > 2f);
 
         level.Run(10, 0f, 0f);
