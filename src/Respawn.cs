@@ -23,8 +23,8 @@ public class Respawn : MonoBehaviour
         this.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0f,0f);
     }
 
-    public void Change_Respawn_Point(Transform position)
+    public void Change_Respawn_Point(Transform point)
     {
-        respawn_Point = position;
+        respawn_Point = point;
     }
 }
